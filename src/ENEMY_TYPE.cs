@@ -1,0 +1,4 @@
+public enum ENEMY_TYPE
+{
+	ENEMY_SOLDIER
+}

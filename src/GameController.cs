@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class GameController : MonoBehaviour
+{
+	void GoToMainMenu()
+	{
+		Application.LoadLevel("MainMenuScene");
+	}
+}

@@ -119,7 +119,7 @@ public class GunFireScriptSniper : MonoBehaviour
 					
 					ZoomView.SetActive(false);
 					
-					int RandomCameraActor = Random.Range(0,2);
+					int RandomCameraActor = Random.Range(0,3);
 					
 					
 					if(RandomCameraActor == 0)
@@ -145,7 +145,7 @@ public class GunFireScriptSniper : MonoBehaviour
 			}
 			
 			
-			if (hit.collider.tag == "EnemySoldierTowersHead") 
+			else if (hit.collider.tag == "EnemySoldierTowersHead") 
 			{
 				
 				explosionPos = hit.collider.gameObject.GetComponentInParent<EnemySoldierTowers>().gameObject.transform.position;
@@ -172,7 +172,7 @@ public class GunFireScriptSniper : MonoBehaviour
 					
 					ZoomView.SetActive(false);
 					
-					int RandomCameraActor = Random.Range(0,2);
+					int RandomCameraActor = Random.Range(0,3);
 					
 					
 					if(RandomCameraActor == 0)
@@ -193,7 +193,7 @@ public class GunFireScriptSniper : MonoBehaviour
 				
 			}
 			
-			if (hit.collider.tag == "EnemySoldierTowers") 
+			else if (hit.collider.tag == "EnemySoldierTowers") 
 			{
 				GameObject blood = (GameObject)Instantiate(BloodSplatter,hit.point,transform.rotation);
 				Destroy(blood,0.3f);
@@ -219,7 +219,7 @@ public class GunFireScriptSniper : MonoBehaviour
 				}
 				
 			}
-			if (hit.collider.tag == "EnemySoldierBody") 
+			else if (hit.collider.tag == "EnemySoldierBody") 
 			{
 				GameObject blood = (GameObject)Instantiate(BloodSplatter,hit.point,transform.rotation);
 				Destroy(blood,0.3f);

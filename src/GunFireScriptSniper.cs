@@ -32,8 +32,8 @@ public class GunFireScriptSniper : MonoBehaviour
 	public bool zoomOut;
 	public int RandomHeadShotNumber;
 	
-	GameObject[] enemiesList;
-	GameObject[] enemiesList1;
+	GameObject[] towerSoldiers;
+	GameObject[] civilFighters;
 	
 	public GameObject ZoomView;
 	Vector3 explosionPos;
@@ -268,10 +268,10 @@ public class GunFireScriptSniper : MonoBehaviour
 	{
 		// Enemies tagged EnemySoldier are expected to carry EnemySoldierTowers, and those tagged
 		// EnemySoldier1 to carry CivilFighterEnemyScript.
-		enemiesList = GameObject.FindGameObjectsWithTag("EnemySoldier");
-		enemiesList1 = GameObject.FindGameObjectsWithTag("EnemySoldier1");
+		towerSoldiers = GameObject.FindGameObjectsWithTag("EnemySoldier");
+		civilFighters = GameObject.FindGameObjectsWithTag("EnemySoldier1");
 		
-		foreach(GameObject soldier in enemiesList)
+		foreach(GameObject soldier in towerSoldiers)
 		{
 			if(!soldier.GetComponent<EnemySoldierTowers>().isStartFiring)
 			{
@@ -279,7 +279,7 @@ public class GunFireScriptSniper : MonoBehaviour
 			}
 		}
 		
-		foreach(GameObject soldier in enemiesList1)
+		foreach(GameObject soldier in civilFighters)
 		{
 			if(!soldier.GetComponent<CivilFighterEnemyScript>().isStartFiring)
 			{

@@ -6,7 +6,7 @@ using UnityEngine;
 public class HealthBarManager : MonoBehaviour
 {
 	private Renderer renderer;
-	private ENEMY_TYPE eneyTYpe;
+	private ENEMY_TYPE enemyType;
 	
 	
 	void Start()
@@ -37,9 +37,9 @@ public class HealthBarManager : MonoBehaviour
 	}
 	void ManageHealthBarSoldierBullet()
 	{
-		eneyTYpe = ENEMY_TYPE.ENEMY_SOLDIER;
+		enemyType = ENEMY_TYPE.ENEMY_SOLDIER;
 		
-		if (eneyTYpe == ENEMY_TYPE.ENEMY_SOLDIER) {
+		if (enemyType == ENEMY_TYPE.ENEMY_SOLDIER) {
 			
 			ManageHealthBar();
 		}

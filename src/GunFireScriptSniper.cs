@@ -306,7 +306,7 @@ public class GunFireScriptSniper : MonoBehaviour
 	{
 		
 		GameObject TimerObj = (GameObject)Instantiate(prefab_timer,Vector3.zero,Quaternion.identity);
-		Timer Timer_ = (Timer)TimerObj.GetComponent<Timer>();
+		Timer Timer_ = TimerObj.GetComponent<Timer>();
 		Timer_.SetTimeDuration(delay_);
 		return Timer_;
 		

@@ -47,10 +47,9 @@ public class HealthBarManager : MonoBehaviour
 	public void ManageHealthBar()
 	{
 		Debug.Log ("Coming Here");
-		float damageFactor = 0;
 		// For example, a factor of 10 and a total of 100 give 0.1 per hit, so the bar empties
 		// after 10 hits.
-		damageFactor = Constants.SoldierBulletHitPlayerHealthFactor / Constants.playerTotalHealth;
+		float damageFactor = Constants.SoldierBulletHitPlayerHealthFactor / Constants.playerTotalHealth;
 		if (gameObject) {
 			if(!Constants.isGameOver)
 				gameObject.transform.localScale += new Vector3(-damageFactor,0,0);
